@@ -457,6 +457,9 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             cmbBind();
             tsbBomConfig.Enabled = true;
             txtRemarks.Text = null;
+            btConfig.Enabled = true;
+            txtInv.ReadOnly = false;
+            txtCost.Tag = null;
         }
 
         #region 树菜单

@@ -148,6 +148,40 @@ namespace QuoteAdd.Tests
         }
         #endregion
 
+        public void ChooseConfig(int row)
+        {
+            Answer(f =>
+            {
+                DataGridView grid = Find<DataGridView>(f, "dgvConfig");
+                grid.CurrentCell = grid.Rows[row].Cells[0];
+                Find<Button>(f, "btnOK").PerformClick();
+            });
+            Click("btConfig");
+        }
+
+        public void AddPart(string part)
+        {
+            TreeView tree = Get<TreeView>("tvConfig");
+            tree.SelectedNode = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).First(n => n.Text == part);
+            Click("btnInsert");
+        }
+
+        /// <summary>Types text into a cell of the parts' grid and leaves it.</summary>
+        public void SetCell(int row, string column, string text)
+        {
+            DataGridView grid = Get<DataGridView>("rmvDetail");
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+            Pump();
+        }
+
+        public string[] Column(string column)
+        {
+            return Get<DataGridView>("rmvDetail").Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[column].Value)).ToArray();
+        }
+
         public static T Find<T>(Control parent, string name) where T : Control
         {
             return (T)parent.Controls.Find(name, true)[0];
