@@ -7,7 +7,7 @@ namespace QuoteAdd.Tests
     public class BomTests
     {
         /// <summary>A new BOM of 女士运动鞋 on 运动鞋配置: 鞋面 of 网布 and 大底 of 橡胶大底, and 包装 without material.</summary>
-        private static void EnterNewBom(Session s)
+        internal static void EnterNewBom(Session s)
         {
             s.Get<TextBox>("txtInv").Text = "女士运动鞋|H002";
             s.Get<ComboBox>("cmbType").Text = "运动鞋";
@@ -24,14 +24,14 @@ namespace QuoteAdd.Tests
             s.SetCell(1, "Column5", "1");
         }
 
-        private static void SaveOldBom(Session s, string audit)
+        internal static void SaveOldBom(Session s, string audit)
         {
             s.Engine.RunScript("insert AM_D_QuoteBom (FemaleName, FemaleCode, BomConfigID, imgName, Category, Hight, SalesPrice, DocTime, Remarks, Audit) values ('男士皮鞋', 'H001', 1, '', '皮鞋', 30, 299, '2026-11-30', '旧', '" + audit + "');"
                 + "insert AM_D_QuoteBoms (QuoteBomID, SupName, SupCode, cComunitCode, cComUnitName, Quantity, UnitPrice, Part, PartType) values (1, '牛皮', 'M001', '02', '米', 2, 35.5, '面部', '鞋面');"
                 + "insert AM_D_QuoteBoms (QuoteBomID, SupName, SupCode, cComunitCode, cComUnitName, Quantity, UnitPrice, Part, PartType) values (1, '橡胶大底', 'M003', '01', '双', 1, 18.8, '底部', '大底')");
         }
 
-        private static void Edit(Session s)
+        internal static void Edit(Session s)
         {
             s.Answer(f =>
             {
