@@ -18,7 +18,12 @@ namespace QuoteAddHost
                 UfDbName = ConfigurationManager.AppSettings["UfDbName"]
             };
             Application.EnableVisualStyles();
-            Application.Run(new Default(login.UfDbName, login));
+            Default form = new Default(login.UfDbName, login);
+            // Mono: controls whose windows are made while the form is disabled never take clicks again,
+            // so the windows are made once the form's loading has enabled it (10 s at most)
+            for (int i = 0; i < 200 && !form.Enabled; i++)
+                System.Threading.Thread.Sleep(50);
+            Application.Run(form);
         }
     }
 }

@@ -52,7 +52,7 @@ namespace QuoteAdd.Tests
                 Assert.Empty(tree.Nodes);
                 Assert.False(s.Get<Button>("btConfig").Enabled);
 
-                s.Click("btnCancel");
+                s.Click("tsbBomConfig");
                 s.ChooseConfig(0);
                 Assert.Equal(new[] { "面部", "底部", "服务" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(new[] { "鞋面", "内里", "鞋带" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -240,7 +240,7 @@ namespace QuoteAdd.Tests
                 s.Click("tsbRefresh");
                 s.WaitLoaded();
                 Edit(s);
-                s.Click("tsbBomConfig");
+                s.Click("btnCancel");
                 Assert.True(s.Get<Button>("btConfig").Enabled);
                 Assert.False(s.Get<TextBox>("txtInv").ReadOnly);
                 Assert.Null(s.Get<TextBox>("txtCost").Tag);

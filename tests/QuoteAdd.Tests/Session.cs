@@ -102,6 +102,7 @@ namespace QuoteAdd.Tests
         public void Click(string control)
         {
             object c = typeof(Default).GetField(control, Private).GetValue(Form);
+            Assert.True(c is Control ? ((Control)c).Enabled : ((ToolStripItem)c).Enabled, control + " is disabled");
             if (c is Button) ((Button)c).PerformClick();
             else ((ToolStripItem)c).PerformClick();
             Pump();
