@@ -25,7 +25,6 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             // lbInv
             // 
             this.lbInv.FormattingEnabled = true;
-            this.lbInv.ItemHeight = 12;
             this.lbInv.Location = new System.Drawing.Point(12, 12);
             this.lbInv.Name = "lbInv";
             this.lbInv.Size = new System.Drawing.Size(360, 196);

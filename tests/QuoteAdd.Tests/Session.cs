@@ -91,6 +91,7 @@ namespace QuoteAdd.Tests
                 f.Dispose();
             server.Stop();
             images.Stop();
+            Directory.Delete(Folder, true);
         }
 
         #region 驱动窗体
