@@ -79,8 +79,7 @@ namespace QuoteAdd.Tests
             {
                 BomTests.SaveOldBom(s, "未审核");
                 s.Engine.RunScript("update AM_D_QuoteBom set imgName = 'old.jpg'");
-                Directory.CreateDirectory(Path.Combine(s.Folder, "Pictures"));
-                File.Copy(Picture(s, "old.jpg", ImageFormat.Jpeg), Path.Combine(s.Folder, "Pictures", "old.jpg"));
+                Picture(s, Path.Combine("Pictures", "old.jpg"), ImageFormat.Jpeg);
                 s.Click("tsbRefresh");
                 s.WaitLoaded();
                 BomTests.Edit(s);
