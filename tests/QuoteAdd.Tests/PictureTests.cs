@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -35,9 +36,13 @@ namespace QuoteAdd.Tests
             {
                 string file = Picture(s, "shoe.png", ImageFormat.Png);
                 BomTests.EnterNewBom(s);
+                OpenFileDialog dialog = s.Get<OpenFileDialog>("openFileDialog1");
+                // Mono's file dialog opens where it was last left and draws thumbnails of the pictures
+                // there on a thread that deadlocks with its Open button: open it on the tests' own folder,
+                // which holds none and stays, so the dialog is left in a folder that still exists.
+                dialog.InitialDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 s.Answer(f =>
                 {
-                    OpenFileDialog dialog = s.Get<OpenFileDialog>("openFileDialog1");
                     ((ComboBox)Field(dialog, "fileNameComboBox")).Text = file;
                     ((Button)Field(dialog, "openSaveButton")).PerformClick();
                 });

@@ -21,6 +21,7 @@ namespace QuoteAdd.Tests
     public sealed class Session : IDisposable
     {
         private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+        private static bool held;
         private const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
 
         public readonly string Folder = Path.Combine(Path.GetTempPath(), "QuoteAdd" + Guid.NewGuid().ToString("N"));
@@ -41,24 +42,25 @@ namespace QuoteAdd.Tests
             ui.Start();
         }
 
-        /// <summary>Runs a test on the UI thread with the stand-ins started and the form open.</summary>
+        /// <summary>Runs a test on the UI thread with the stand-ins started and the form open; a test
+        /// that has not ended within a minute fails, and so does every later one, as the UI thread is held.</summary>
         public static void Run(Action<Session> test)
         {
+            Assert.False(held, "the UI thread is still held by a test that did not end");
             ExceptionDispatchInfo error = null;
-            using (ManualResetEventSlim done = new ManualResetEventSlim())
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            work.Add(() =>
             {
-                work.Add(() =>
+                try
                 {
-                    try
-                    {
-                        using (Session s = new Session())
-                            test(s);
-                    }
-                    catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
-                    finally { done.Set(); }
-                });
-                done.Wait();
-            }
+                    using (Session s = new Session())
+                        test(s);
+                }
+                catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
+                finally { done.Set(); }
+            });
+            held = !done.Wait(TimeSpan.FromMinutes(1));
+            Assert.False(held, "the test did not end within a minute");
             if (error != null) error.Throw();
         }
 
