@@ -48,7 +48,7 @@ namespace QuoteAdd.Tests
         {
             Assert.False(held, "the UI thread is still held by a test that did not end");
             ExceptionDispatchInfo error = null;
-            ManualResetEventSlim done = new ManualResetEventSlim();
+            ManualResetEventSlim done = new ManualResetEventSlim(); // not disposed: a test past its minute may still set it
             work.Add(() =>
             {
                 try
