@@ -20,9 +20,13 @@ namespace QuoteAddHost
             Application.EnableVisualStyles();
             Default form = new Default(login.UfDbName, login);
             // Mono: controls whose windows are made while the form is disabled never take clicks again,
-            // so the windows are made once the form's loading has enabled it (10 s at most)
+            // so the windows are made once the form's loading has enabled it (10 s at most); the loading
+            // changes the form on this thread, so its calls are served meanwhile
             for (int i = 0; i < 200 && !form.Enabled; i++)
+            {
+                Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
+            }
             Application.Run(form);
         }
     }

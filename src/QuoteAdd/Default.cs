@@ -25,6 +25,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
         private System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection();
         private object g_oLogin = null;//U8Login通过的对象
         private U8Login.clsLogin mLogin;
+        private System.Threading.SynchronizationContext uiContext;//界面线程
 
         #region 构造窗体
         public Default()
@@ -39,6 +40,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             DbConntion = dbconnection.Substring(dbconnection.IndexOf(';') + 1, dbconnection.Length - dbconnection.IndexOf(';') - 1);
             this.g_oLogin = oLogin;
             mLogin = (U8Login.clsLogin)oLogin;
+            uiContext = System.Threading.SynchronizationContext.Current;
             DataBKwork.WorkerReportsProgress = true; //允许BackgroundWorker向前台报告进度        
             DataBKwork.WorkerSupportsCancellation = true; //允许BackgroundWorker支持异步取消操作             
             DataBKwork.RunWorkerAsync();   //开始运行后台工作线程
@@ -214,8 +216,8 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
 
                 string s = txtInv.Text.ToString();
                 txtInv.Text = s.Substring(0, s.IndexOf('|'));
-                if (s.IndexOf('.') > -1)
-                    txtInv.Tag = s.Substring(s.IndexOf('|') + 1, s.IndexOf('.') - 1 - s.IndexOf('|'));
+                if (s.IndexOf('.', s.IndexOf('|')) > -1)
+                    txtInv.Tag = s.Substring(s.IndexOf('|') + 1, s.IndexOf('.', s.IndexOf('|')) - 1 - s.IndexOf('|'));
                 else
                     txtInv.Tag = s.Substring(s.IndexOf('|') + 1, s.Length - 1 - s.IndexOf('|'));
 
@@ -251,7 +253,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             string fId, mId;
             int flag = 0;//标志变量
             fId = txtInv.Text.Trim();
-            mId = txtInv.Tag.ToString();
+            mId = Convert.ToString(txtInv.Tag);
             string sql = "select * from v_quoteInvF where cInvCode='" + SqlText(mId) + "' and cInvName='" + SqlText(fId) + "'";
             DataTable dtTemp = sqlHelperLjr.getDataTableBySql(sql, DbConntion);
             if (dtTemp.Rows.Count <= 0)
@@ -460,6 +462,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             btConfig.Enabled = true;
             txtInv.ReadOnly = false;
             txtCost.Tag = null;
+            sqlDel = null;
         }
 
         #region 树菜单
@@ -689,6 +692,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             picBox.BackgroundImage = Resource1.imge;
             ref_DocTime.Text = null;
             rmvDetail.Rows.Clear();
+            sqlDel = null;
 
             string BomID = null;
             tsbBomConfig.Enabled = false;
@@ -716,12 +720,17 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
                 txtRemarks.Text = dr1["Remarks"].ToString();
                 txtCost.Tag = BomID;
             }
+            if (BomID == null)
+            {
+                MessageBox.Show("当前报价BOM不存在！", "用友信息提示");
+                return;
+            }
 
             string sql1 = "select QuoteBomID,QuoteBomsID,BomConfigID,Part,PartType,SupCode,SupName,cComUnitName,cComunitCode,Quantity,UnitPrice,allMoney,SortID,partid from v_quoteBomSort where QuoteBomID="
              + BomID + " order by partid,SortID";
             DataTable dt = sqlHelperLjr.getDataTableBySql(sql1, DbConntion);
 
-            bindTv(dt.Rows[0]["BomConfigID"].ToString().Trim());
+            if (dt.Rows.Count > 0) bindTv(dt.Rows[0]["BomConfigID"].ToString().Trim());
             //存储每一个m级的子表
             for (int i = 0; i < dt.Rows.Count; i++)
             {
@@ -813,10 +822,13 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
 
         private void DataBKwork_DoWork(object sender, DoWorkEventArgs e)
         {
-            panel1.Visible = true;
-            label6.Visible = true;
-            mdfProgress1.Visible = true;
-            this.Enabled = false;
+            uiContext.Send(delegate //界面在创建它的线程上改
+            {
+                panel1.Visible = true;
+                label6.Visible = true;
+                mdfProgress1.Visible = true;
+                this.Enabled = false;
+            }, null);
             inv = null;  
             //检索所有未报价存货
 
@@ -863,10 +875,13 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             }
 
             DataBKwork.CancelAsync();
-            this.Enabled = true;
-            panel1.Visible = false;
-            label6.Visible = false;
-            mdfProgress1.Visible = false;
+            uiContext.Send(delegate
+            {
+                this.Enabled = true;
+                panel1.Visible = false;
+                label6.Visible = false;
+                mdfProgress1.Visible = false;
+            }, null);
 
         }
 
@@ -878,7 +893,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
         private void DataBKwork_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
 
-            if (inv.Length > 0)
+            if (e.Error == null && inv.Length > 0)
             {
                 txtInv.AutoCompleteMode = AutoCompleteMode.Suggest;
                 txtInv.AutoCompleteSource = AutoCompleteSource.CustomSource;
@@ -889,7 +904,11 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
 
             }
             else
+            {
+                this.Enabled = true;
+                panel1.Visible = false;
                 MessageBox.Show("自动数据完善功能失败！");
+            }
 
         }
         #endregion

@@ -158,6 +158,8 @@ namespace QuoteAdd.Tests
             Session.Run(s =>
             {
                 TextBox txtInv = s.Get<TextBox>("txtInv");
+                txtInv.Text = "女士跑鞋";
+                s.Click("tsbSave");
                 txtInv.Text = "女士运动鞋|H002";
                 txtInv.Text = "女士跑鞋";
                 s.Click("tsbSave");
@@ -169,7 +171,7 @@ namespace QuoteAdd.Tests
                 s.Click("tsbSave");
                 s.Get<TextBox>("txtHight").Text = "";
                 s.Click("tsbSave");
-                Assert.Equal(new[] { "请选择正确的货号！", "销售价只能是非0开头的数字！", "高度只能是非0开头的数字！", "请选择部位！" }, s.Messages);
+                Assert.Equal(new[] { "请选择正确的货号！", "请选择正确的货号！", "销售价只能是非0开头的数字！", "高度只能是非0开头的数字！", "请选择部位！" }, s.Messages);
 
                 s.Click("tsbCancel");
                 EnterNewBom(s);
@@ -232,6 +234,27 @@ namespace QuoteAdd.Tests
         }
 
         [Fact]
+        public void EditOfBomWithoutMaterialsOrGoneSince()
+        {
+            Session.Run(s =>
+            {
+                s.Get<TextBox>("txtInv").Text = "女士运动鞋|H002";
+                s.ChooseConfig(1);
+                s.AddPart("鞋面");
+                s.Click("btnSave");
+                s.Click("tsbRefresh");
+                s.WaitLoaded();
+                Edit(s);
+                Assert.Equal("女士运动鞋", s.Get<TextBox>("txtInv").Text);
+                Assert.Empty(s.Get<DataGridView>("rmvDetail").Rows);
+
+                s.Engine.RunScript("delete AM_D_QuoteBom");
+                Edit(s);
+                Assert.Equal(new[] { "BOM保存成功！", "当前报价BOM不存在！" }, s.Messages);
+            });
+        }
+
+        [Fact]
         public void NewAfterEditSavesAnotherBom()
         {
             Session.Run(s =>
@@ -239,7 +262,16 @@ namespace QuoteAdd.Tests
                 SaveOldBom(s, "未审核");
                 s.Click("tsbRefresh");
                 s.WaitLoaded();
+                DataGridView grid = s.Get<DataGridView>("rmvDetail");
                 Edit(s);
+                grid.CurrentCell = grid.Rows[1].Cells["Column2"];
+                s.Click("btnDele");
+                Edit(s);
+                s.Click("btnSave");
+                Assert.Equal(2, s.Rows("select * from AM_D_QuoteBoms where QuoteBomID = 1").Count);
+                Edit(s);
+                grid.CurrentCell = grid.Rows[1].Cells["Column2"];
+                s.Click("btnDele");
                 s.Click("btnCancel");
                 Assert.True(s.Get<Button>("btConfig").Enabled);
                 Assert.False(s.Get<TextBox>("txtInv").ReadOnly);
@@ -248,6 +280,7 @@ namespace QuoteAdd.Tests
                 EnterNewBom(s);
                 s.Click("btnSave");
                 Assert.Equal(new[] { "H001", "H002" }, s.Rows("select FemaleCode from AM_D_QuoteBom order by QuoteBomID").Select(r => (string)r[0]));
+                Assert.Equal(2, s.Rows("select * from AM_D_QuoteBoms where QuoteBomID = 1").Count);
                 Assert.True(s.Get<Button>("btConfig").Enabled);
             });
         }

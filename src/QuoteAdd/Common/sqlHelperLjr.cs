@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Data.SqlClient;
 
@@ -33,11 +34,11 @@ namespace SqlHelperLjr
         }
 
         /// <summary>
-        /// 第一行第一列的字符串
+        /// 第一行第一列的字符串：无行或 NULL 时为空串
         /// </summary>
         public static string getValueByFiled(string sql, string conn)
         {
-            return getObjBySql(sql, conn).ToString();
+            return Convert.ToString(getObjBySql(sql, conn));
         }
 
         /// <summary>
