@@ -152,7 +152,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
                 {
 
                     picBox.BackgroundImage = null;
-                    picBox.Image = (Image)defaultPic;
+                    picBox.Image = defaultPic;
                 }
                 else if (invPicHave == 1 && defaultPic == null)
                     MessageBox.Show("该存货无图片", "用友信息提示");
@@ -171,7 +171,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             Image bimage;
 
             if (defaultPic != null)
-                bimage = (Image)defaultPic;
+                bimage = defaultPic;
             else
             {
                 MessageBox.Show("无大图片查看！", "用友信息提示");
@@ -994,7 +994,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             if (defaultPic != null)
             {
                 picBox.BackgroundImage = null;
-                picBox.Image = (Image)defaultPic;
+                picBox.Image = defaultPic;
             }
 
 
