@@ -8,7 +8,6 @@ using SqlHelperLjr;
 using System.Data.SqlClient;
 using U8Login;
 using UFIDA.U8.CALLATEC.QuoteAdd.webImage;
-using System.IO;
 using JCKJ.Common;
 
 using UFIDA.U8.CALLATEC.Common;
@@ -314,7 +313,6 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
                 else//存不存在报价
                 {
                     string sqlIsExistFN = "select * from AM_D_QuoteBom where FemaleName = '" + SqlText(txtInv.Text) + "'";
-                    SqlCommand cmd = new SqlCommand(sqlIsExistFN, conn);//创建命令对象
                     DataTable DTCNRepeat1 = sqlHelperLjr.getDataTableBySql(sqlIsExistFN, DbConntion);
 
                     if (DTCNRepeat1.Rows.Count > 0)
@@ -331,7 +329,6 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             else
             {
                 string sqlIsExistFN = "select * from AM_D_QuoteBom where FemaleName = '" + SqlText(txtInv.Text) + "'";
-                SqlCommand cmd = new SqlCommand(sqlIsExistFN, conn);//创建命令对象
                 DataTable DTCNRepeat1 = sqlHelperLjr.getDataTableBySql(sqlIsExistFN, DbConntion);
 
                 if (DTCNRepeat1.Rows.Count > 0)
@@ -421,7 +418,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             {
                 string CSn = "exec AM_UP_inserQuoteHistory " + txtCost.Tag + ",'" + SqlText(mLogin.cUserName) + "','" + System.DateTime.Now.ToShortDateString() + "','',3";
 
-                int x = sqlHelperLjr.execNonQueryBySql(CSn, DbConntion);
+                sqlHelperLjr.execNonQueryBySql(CSn, DbConntion);
 
             }
 
@@ -928,7 +925,6 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
 
 
 
-            MemoryStream msTemp = new MemoryStream();
             if (defaultPic == null)
             {
                 MessageBox.Show("请选择图片上传");
@@ -1045,8 +1041,6 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
                     }
                     else
                     {
-                        string[] arry;
-                        arry = s.Split('|');
                         string invName = s.Substring(0, s.IndexOf('|'));
                         string invCode = s.Substring(s.IndexOf('|') + 1, s.Length - s.IndexOf('|') - 1);
 
