@@ -249,11 +249,11 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
 
         private void save()
         {
-            string fId, mId;
+            string invName, invCode;
             int flag = 0;//标志变量
-            fId = txtInv.Text.Trim();
-            mId = Convert.ToString(txtInv.Tag);
-            string sql = "select * from v_quoteInvF where cInvCode='" + SqlText(mId) + "' and cInvName='" + SqlText(fId) + "'";
+            invName = txtInv.Text.Trim();
+            invCode = Convert.ToString(txtInv.Tag);
+            string sql = "select * from v_quoteInvF where cInvCode='" + SqlText(invCode) + "' and cInvName='" + SqlText(invName) + "'";
             DataTable dtTemp = sqlHelperLjr.getDataTableBySql(sql, DbConntion);
             if (dtTemp.Rows.Count <= 0)
             {
@@ -306,7 +306,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
             {
                 if (txtCost.Tag.ToString().Trim() != "" && txtCost.Tag.ToString().Trim() != System.String.Empty)//存在报价
                 {
-                    sb = sb + "update AM_D_QuoteBom set FemaleName=''" + SqlText(SqlText(fId)) + "'',FemaleCode=''" + SqlText(SqlText(mId)) + "'',CusName=NULL,CusCode=NULL,imgName=''" + txtImageUrl.Text.Trim() + "'',cInvCCode=''H'',Quote=''未报价'',SalesPrice=" + Sprice1 + ",Remarks=''" + SqlText(SqlText(txtRemarks.Text)) + "'',Hight=" + Hight + ",Category=''" + SqlText(SqlText(cmbType.Text.Trim())) + "'',DocTime=" + eTime + " where QuoteBomID=" + txtCost.Tag + ";";
+                    sb = sb + "update AM_D_QuoteBom set FemaleName=''" + SqlText(SqlText(invName)) + "'',FemaleCode=''" + SqlText(SqlText(invCode)) + "'',CusName=NULL,CusCode=NULL,imgName=''" + txtImageUrl.Text.Trim() + "'',cInvCCode=''H'',Quote=''未报价'',SalesPrice=" + Sprice1 + ",Remarks=''" + SqlText(SqlText(txtRemarks.Text)) + "'',Hight=" + Hight + ",Category=''" + SqlText(SqlText(cmbType.Text.Trim())) + "'',DocTime=" + eTime + " where QuoteBomID=" + txtCost.Tag + ";";
                     flag = 1;
 
                 }
@@ -321,7 +321,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
                         return;
                     }//插入语句
 
-                    sb = sb + "insert AM_D_QuoteBom (FemaleName,FemaleCode,CusName,CusCode,BomConfigID,imgName,cInvCCode,Quote,SalesPrice,Hight,Category,DocTime,Remarks) values (''" + SqlText(SqlText(fId)) + "'',''" + SqlText(SqlText(mId)) + "'',NULL,NULL,''" + QuoteBomGlobals.bomConfigID + "'',''" + txtImageUrl.Text.Trim() + "'',''H'',''未报价'',"
+                    sb = sb + "insert AM_D_QuoteBom (FemaleName,FemaleCode,CusName,CusCode,BomConfigID,imgName,cInvCCode,Quote,SalesPrice,Hight,Category,DocTime,Remarks) values (''" + SqlText(SqlText(invName)) + "'',''" + SqlText(SqlText(invCode)) + "'',NULL,NULL,''" + QuoteBomGlobals.bomConfigID + "'',''" + txtImageUrl.Text.Trim() + "'',''H'',''未报价'',"
                    + Sprice1 + "," + Hight + ",''" + SqlText(SqlText(cmbType.Text.Trim())) + "''," + eTime + ",''" + SqlText(SqlText(txtRemarks.Text)) + "'');select @@Identity;set @id=@@Identity;";
                 }
 
@@ -336,7 +336,7 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
                     MessageBox.Show("该BOM已存在！", "友情提示");
                     return;
                 }//插入语句
-                sb = sb + "insert AM_D_QuoteBom (FemaleName,FemaleCode,CusName,CusCode,BomConfigID,imgName,cInvCCode,Quote,SalesPrice,Hight,Category,DocTime,Remarks) values (''" + SqlText(SqlText(fId)) + "'',''" + SqlText(SqlText(mId)) + "'',NULL,NULL,''" + QuoteBomGlobals.bomConfigID + "'',''" + txtImageUrl.Text.Trim() + "'',''H'',''未报价'',"
+                sb = sb + "insert AM_D_QuoteBom (FemaleName,FemaleCode,CusName,CusCode,BomConfigID,imgName,cInvCCode,Quote,SalesPrice,Hight,Category,DocTime,Remarks) values (''" + SqlText(SqlText(invName)) + "'',''" + SqlText(SqlText(invCode)) + "'',NULL,NULL,''" + QuoteBomGlobals.bomConfigID + "'',''" + txtImageUrl.Text.Trim() + "'',''H'',''未报价'',"
                    + Sprice1 + "," + Hight + ",''" + SqlText(SqlText(cmbType.Text.Trim())) + "''," + eTime + ",''" + SqlText(SqlText(txtRemarks.Text)) + "'');select @@Identity;set @id=@@Identity;";
             }
 
