@@ -916,11 +916,11 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
 
         private Image UploadPic()
         {
-            string Rid = UFIDA.U8.CALLATEC.Common.Config.ServiceUrl.ToString();
-            Rid = Rid.Substring(0, Rid.Length - 1);
+            string serviceUrl = UFIDA.U8.CALLATEC.Common.Config.ServiceUrl.ToString();
+            serviceUrl = serviceUrl.Substring(0, serviceUrl.Length - 1);
 
             ImagesbService wImage1 = new ImagesbService();
-            wImage1.Url = Rid + ":8088/ImagesbService.asmx";
+            wImage1.Url = serviceUrl + ":8088/ImagesbService.asmx";
 
 
 
@@ -948,11 +948,11 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
         //获取图片
         private Image LoadWebServcePic(String filename)
         {
-            string Rid = UFIDA.U8.CALLATEC.Common.Config.ServiceUrl.ToString();
-            Rid = Rid.Substring(0, Rid.Length - 1);
+            string serviceUrl = UFIDA.U8.CALLATEC.Common.Config.ServiceUrl.ToString();
+            serviceUrl = serviceUrl.Substring(0, serviceUrl.Length - 1);
 
             ImagesbService wImage1 = new ImagesbService();
-            wImage1.Url = Rid + ":8088/ImagesbService.asmx";
+            wImage1.Url = serviceUrl + ":8088/ImagesbService.asmx";
 
             Byte[] imageb = wImage1.GetImage(filename);
 
