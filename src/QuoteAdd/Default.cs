@@ -416,9 +416,9 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
 
             if (flag == 1)
             {
-                string CSn = "exec AM_UP_inserQuoteHistory " + txtCost.Tag + ",'" + SqlText(mLogin.cUserName) + "','" + System.DateTime.Now.ToShortDateString() + "','',3";
+                string sqlHistory = "exec AM_UP_inserQuoteHistory " + txtCost.Tag + ",'" + SqlText(mLogin.cUserName) + "','" + System.DateTime.Now.ToShortDateString() + "','',3";
 
-                sqlHelperLjr.execNonQueryBySql(CSn, DbConntion);
+                sqlHelperLjr.execNonQueryBySql(sqlHistory, DbConntion);
 
             }
 
