@@ -21,7 +21,6 @@ namespace UFIDA.U8.CALLATEC.QuoteAdd
         private int invPicHave = 0;
         public string DbConntion = null;
         string sqlDel = null;
-        private System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection();
         private object g_oLogin = null;//U8Login通过的对象
         private U8Login.clsLogin mLogin;
         private System.Threading.SynchronizationContext uiContext;//界面线程
